@@ -1,0 +1,226 @@
+using SimHub.Plugins;
+using System;
+using System.Collections.Generic;
+
+namespace ValmeNia.Plugin
+{
+    /// <summary>
+    /// Values the Race Control dashboard reads through its data binding.
+    /// </summary>
+    internal static class DnrRaceControlProperties
+    {
+        /// <summary>
+        /// Published names take the form DNRRC.Dash.&lt;name&gt;, for example DNRRC.Dash.RCTheme.
+        /// </summary>
+        public const string Prefix = "DNRRC.";
+
+        /// <summary>
+        /// Each delegate calls settings() on every read instead of capturing the settings object. A
+        /// replaced DnrRaceControlSettings is therefore picked up without attaching again.
+        /// </summary>
+        public static void Attach(PluginManager pluginManager, Func<DnrRaceControlSettings> settings)
+        {
+            var owner = typeof(ValmeNiaPlugin);
+            // The theme is published under both RoadTheme and RCTheme, and both read the same
+            // setting.
+            Att<int>("RoadTheme", () => settings().Theme);
+            Att<int>("RCTheme", () => settings().Theme);
+            Att<bool>("RCDarkMode", () => settings().DarkMode);
+            Att<int>("RCBrandLogoStyle", () => settings().BrandLogoStyle);
+            Att<int>("RCCornerRadius", () => settings().CornerRadius);
+            Att<bool>("RCShowMap", () => settings().ShowMap);
+            Att<int>("RCTimeFormat", () => settings().TimeFormat);
+            Att<int>("RCGapDigits", () => settings().GapDigits);
+            Att<bool>("RCGapShowSign", () => settings().GapShowSign);
+            Att<int>("RCDeltaPreferredReference", () => settings().DeltaReference);
+            Att<int>("RCDeltaVPreferredReference", () => settings().DeltaVReference);
+            Att<int>("RCDeltaDigits", () => settings().DeltaDigits);
+            Att<int>("RCNameFormat", () => settings().NameFormat);
+            Att<bool>("RCUseTeamName", () => settings().UseTeamName);
+            Att<int>("RCDefaultPage", () => settings().DefaultPage);
+            Att<int>("RCPage1LayoutType", () => settings().Page1LayoutType);
+            Att<int>("RCPage1Layout", () => settings().Page1Layout);
+            Att<int>("RCPage1HeaderLayout", () => settings().Page1HeaderLayout);
+            Att<int>("RCPage1A", () => settings().Page1A);
+            Att<int>("RCPage1B", () => settings().Page1B);
+            Att<int>("RCPage1C", () => settings().Page1C);
+            Att<int>("RCPage1D", () => settings().Page1D);
+            Att<int>("RCPage2LayoutType", () => settings().Page2LayoutType);
+            Att<int>("RCPage2Layout", () => settings().Page2Layout);
+            Att<int>("RCPage2A", () => settings().Page2A);
+            Att<int>("RCPage2B", () => settings().Page2B);
+            Att<int>("RCPage2C", () => settings().Page2C);
+            Att<int>("RCPage2D", () => settings().Page2D);
+            Att<int>("RCPage3Layout", () => settings().Page3Layout);
+            Att<int>("RCPage3A", () => settings().Page3A);
+            Att<int>("RCPage3B", () => settings().Page3B);
+            Att<int>("RCPage3C", () => settings().Page3C);
+            Att<int>("RCPage3D", () => settings().Page3D);
+            Att<int>("RCPage4Layout", () => settings().Page4Layout);
+            Att<int>("RCPage4A", () => settings().Page4A);
+            Att<int>("RCPage4B", () => settings().Page4B);
+            Att<int>("RCPage4C", () => settings().Page4C);
+            // Always false here, whatever the settings hold.
+            Att<bool>("RCUltrawide", () => false);
+            Att<int>("RCOpponentsByClass", () => settings().OpponentsByClass);
+            Att<int>("RCRelativeByClass", () => settings().RelativeByClass);
+            Att<int>("RCLeaderboardByClass", () => settings().LeaderboardByClass);
+            Att<bool>("RCShowOtherClasses", () => settings().ShowOtherClasses);
+            Att<bool>("RCLeaderboardTeamDriver", () => settings().LeaderboardTeamDriver);
+            Att<int>("RCTyreMainData", () => settings().TyreMainData);
+            Att<int>("RCTyreSecondaryData", () => settings().TyreSecondaryData);
+            Att<bool>("RCShowBrakeTemperatures", () => settings().ShowBrakeTemperatures);
+            Att<bool>("RCShowClutch", () => settings().ShowClutch);
+            Att<string>("RCWebViewUrl", () => settings().WebViewUrl);
+            Att<int>("RCIdleScreen", () => settings().IdleScreen);
+            Att<int>("RCIdleCarType", () => settings().IdleCarType);
+            Att<bool>("RCAnimated", () => settings().Animated);
+            Att<string>("RCCustomImagePath", () => settings().CustomImagePath);
+            Att<int>("RCCustomImageSize", () => settings().CustomImageSize);
+            Att<string>("RCCustomBackgroundPath", () => settings().Idle.CustomBackgroundPath);
+            Att<string>("RCDriverName", () => settings().DriverName);
+            Att<string>("RCDriverNumber", () => settings().DriverNumber);
+            Att<bool>("RCShowDriverName", () => settings().ShowDriverName);
+            Att<bool>("RCShowDriverNumber", () => settings().ShowDriverNumber);
+            Att<int>("RCDriverFlag", () => settings().DriverFlag);
+            Att<bool>("RCShowDriverFlag", () => settings().ShowDriverFlag);
+            Att<int>("RCStyleType", () => settings().Idle.Style);
+            Att<int>("RCGradientType", () => settings().Idle.Gradient);
+            Att<int>("RCBgColoursCount", () => settings().Idle.ColourCount);
+            Att<string>("RCBgColour1", () => settings().Idle.Colour1);
+            Att<string>("RCBgColour2", () => settings().Idle.Colour2);
+            Att<string>("RCBgColour3", () => settings().Idle.Colour3);
+            // Name and number colours go out through DnrIdleStyle.Argb rather than in their stored
+            // form.
+            Att<string>("RCDriverNameColour", () => DnrIdleStyle.Argb(settings().Idle.NameColour));
+            Att<string>("RCDriverNumberColour", () => DnrIdleStyle.Argb(settings().Idle.NumberColour));
+
+            // Each column gets four properties: its left position and its visibility, in both the
+            // standard and the extended width. Visible is just Left >= 0, the -1 marker from
+            // Compute.
+            foreach (var c in DnrRaceControlColumns.All)
+            {
+                var key = c.Key;
+                // Layout runs on every read. The per-width cache keeps this cheap as long as
+                // settings().Columns stays the same array instance.
+                Att<int>("RCColumns." + key + ".Left", () =>
+                    DnrRaceControlColumns.Layout(DnrRaceControlColumns.StandardWidth, settings().Columns)[key]);
+                Att<bool>("RCColumns." + key + ".Visible", () =>
+                    DnrRaceControlColumns.Layout(DnrRaceControlColumns.StandardWidth, settings().Columns)[key] >= 0);
+                Att<int>("RCColumnsExtended." + key + ".Left", () =>
+                    DnrRaceControlColumns.Layout(DnrRaceControlColumns.ExtendedWidth, settings().Columns)[key]);
+                Att<bool>("RCColumnsExtended." + key + ".Visible", () =>
+                    DnrRaceControlColumns.Layout(DnrRaceControlColumns.ExtendedWidth, settings().Columns)[key] >= 0);
+            }
+
+            void Att<T>(string name, Func<T> value) =>
+                pluginManager.AttachDelegate(Prefix + "Dash." + name, owner, value);
+        }
+    }
+
+    /// <summary>
+    /// Timing table columns and their left positions, packed from the right edge of a container
+    /// of the given width. A column that is disabled or does not fit gets -1.
+    /// </summary>
+    internal static class DnrRaceControlColumns
+    {
+        /// <summary>
+        /// The two container widths the dashboard lays columns into. Each width has one cache slot.
+        /// </summary>
+        public const int StandardWidth = 790;
+        public const int ExtendedWidth = 1100;
+
+        public class Column
+        {
+            public string Key { get; }
+            public string Label { get; }
+            public int Width { get; }
+            public bool DefaultOn { get; }
+
+            public Column(string key, string label, int width, bool defaultOn = true)
+            {
+                Key = key; Label = label; Width = width; DefaultOn = defaultOn;
+            }
+        }
+
+        /// <summary>
+        /// Array order is screen order, left to right. Packing starts from the last entry, so when
+        /// space runs out the earliest entries are the first to drop.
+        /// </summary>
+        public static readonly Column[] All =
+        {
+            new Column("IRatingGain", "iRating Gain", 42, false),
+            new Column("Incident",    "Incidents",    30),
+            new Column("Tyres",       "Tyres",        18),
+            new Column("P2P",         "Push-to-Pass", 40, false),
+            new Column("Avg5",        "Avg 5 Laps",   92),
+            new Column("Avg10",       "Avg 10 Laps",  92),
+            new Column("Last",        "Last Lap",     92),
+            new Column("Best",        "Best Lap",     92),
+            new Column("Sector1",     "Sector 1",     62, false),
+            new Column("Sector2",     "Sector 2",     62, false),
+            new Column("Sector3",     "Sector 3",     62, false),
+            new Column("Pit",         "Pit",          48),
+            new Column("Stint",       "Stint",        48, false),
+            new Column("Stop",        "Stop Duration",62, false),
+            new Column("Lap",         "Lap",          48),
+            new Column("Gap",         "Interval",     48),
+            new Column("PlayerGap",   "Gap to Player",48, false),
+            new Column("Delta",       "Delta",        48),
+            new Column("Delta2",      "Delta, Lap Before",  48, false),
+            new Column("Delta3",      "Delta, Two Laps Back",48, false),
+        };
+
+        /// <summary>
+        /// One entry per container width, remembering the enabled array it was computed from.
+        /// </summary>
+        private static readonly Dictionary<int, (string[] Order, Dictionary<string, int> Left)> Cache =
+            new Dictionary<int, (string[], Dictionary<string, int>)>();
+
+        public static Dictionary<string, int> Layout(int containerWidth, string[] enabled)
+        {
+            lock (Cache)
+            {
+                // This compares references, not contents. An equal but new array recomputes, and
+                // an array changed in place returns stale positions. The dictionary returned is
+                // the cached instance, shared by every caller.
+                if (Cache.TryGetValue(containerWidth, out var hit) && hit.Order == enabled) return hit.Left;
+                // A null list lays out nothing and marks every column -1. The null itself is what
+                // gets cached.
+                var layout = Compute(containerWidth, enabled ?? new string[0]);
+                Cache[containerWidth] = (enabled, layout);
+                return layout;
+            }
+        }
+
+        private static Dictionary<string, int> Compute(int containerWidth, ICollection<string> enabled)
+        {
+            var left = new Dictionary<string, int>();
+            const int margin = 10;
+            // A 5 px inset from the right edge.
+            var limit = containerWidth - 5;
+            var cap = 0;
+            var pos = containerWidth - 5;
+            // Last column first, packed leftwards from the right edge.
+            for (var i = All.Length - 1; i >= 0; i--)
+            {
+                var column = All[i];
+                // Each placed column uses its width plus a 10 px margin, and this test counts that
+                // margin too. A column skipped for lack of space does not end the loop, so a
+                // narrower one further left can still fit.
+                if (!enabled.Contains(column.Key) || cap + column.Width + margin > limit)
+                {
+                    left[column.Key] = -1;
+                    continue;
+                }
+                // With only Delta (48) enabled at width 790, pos starts at 785 and Delta's left is
+                // 737. The next column would then end at 727.
+                pos -= column.Width;
+                left[column.Key] = pos;
+                pos -= margin;
+                cap += column.Width + margin;
+            }
+            return left;
+        }
+    }
+}
