@@ -219,18 +219,18 @@ namespace ValmeNia.Plugin
             int longSide = Math.Max(d.DisplayWidth, d.DisplayHeight);
             if (longSide <= 0) return null;
             // Size is tested before the model name, so a 1280x480 panel is Dash8 whatever its
-            // model says. A live panel that matches neither test gives Unknown, not null.
+            // model says. A live panel that matches neither test gives Racelogic4, not null.
             if (longSide >= 1000) return VocoreKind.Dash8;
             string model = d.ModelName ?? "";
             return model.IndexOf("D680", StringComparison.OrdinalIgnoreCase) >= 0 || model.IndexOf("6.8", StringComparison.Ordinal) >= 0
-                ? VocoreKind.Dash6_8 : VocoreKind.Unknown;
+                ? VocoreKind.Dash68 : VocoreKind.Racelogic4;
         }
 
         /// <summary>
-        /// Both known kinds share FlipH and only Unknown gets Flip180. IsSetUp uses this same
+        /// Both Dash kinds share FlipH and only Racelogic4 gets Flip180. IsSetUp uses this same
         /// mapping, so the two stay consistent.
         /// </summary>
-        private static ScreenRotation RotationFor(VocoreKind kind) => kind == VocoreKind.Unknown ? ScreenRotation.Flip180 : ScreenRotation.FlipH;
+        private static ScreenRotation RotationFor(VocoreKind kind) => kind == VocoreKind.Racelogic4 ? ScreenRotation.Flip180 : ScreenRotation.FlipH;
 
         /// <summary>
         /// Whether the panel already runs the configuration this kind needs.
@@ -367,7 +367,7 @@ namespace ValmeNia.Plugin
         /// name, the device that holds the settings, and the settings themselves.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<(Guid InstanceId, string DisplayName, object Device, object Settings)> List()
+        public static List<(Guid Id, string Name, object Device, object Settings)> List()
         {
             List<(Guid, string, object, object)> found = new List<(Guid, string, object, object)>();
             foreach (DeviceInstance root in Plugin().GetDevices().Select(d => d.RootInstance).Distinct())
@@ -397,7 +397,7 @@ namespace ValmeNia.Plugin
 
         /// <summary>Opens SimHub's own Add Device dialog on the right parent type, and reports which instance the user ended up with.</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static async Task<(Guid InstanceId, object Device, object Settings)> Add(FrameworkElement source, string deviceTypeId)
+        public static async Task<(Guid Id, object Device, object Settings)> Add(FrameworkElement source, string deviceTypeId)
         {
             // SimHub hands back the root instance; the instance worth keeping here is the one that
             // actually holds this device's settings.
@@ -410,9 +410,4 @@ namespace ValmeNia.Plugin
             return (root.RootInstance.InstanceId, settings, s);
         }
     }
-
-    /// <summary>
-    /// The Vocore panel kinds the plugin tells apart.
-    /// </summary>
-    internal enum VocoreKind { Unknown, Dash8, Dash6_8 }
 }
