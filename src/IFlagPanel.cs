@@ -403,7 +403,7 @@ namespace ValmeNia.Plugin
         /// <summary>
         /// Blank input falls back to the default text. Other input is stored trimmed.
         /// </summary>
-        public string IdleText { get { return S.IdleText; } set { Set(() => S.IdleText = string.IsNullOrWhiteSpace(value) ? "VALMENIA.EXAMPLE" : value.Trim(), "IdleText"); } }
+        public string IdleText { get { return S.IdleText; } set { Set(() => S.IdleText = string.IsNullOrWhiteSpace(value) ? "VALMENIA.FR" : value.Trim(), "IdleText"); } }
         public int IdleSpeed { get { return S.IdleSpeed; } set { Set(() => S.IdleSpeed = value, "IdleSpeed"); } }
         public bool StartupAnimation { get { return S.StartupAnimation; } set { Set(() => S.StartupAnimation = value, "StartupAnimation"); } }
 
