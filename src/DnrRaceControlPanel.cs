@@ -124,6 +124,7 @@ namespace ValmeNia.Plugin
         public int Page3A { get => S.Page3A; set { S.Page3A = value; Save(); } }
         public int Page3B { get => S.Page3B; set { S.Page3B = value; Save(); } }
         public int Page3C { get => S.Page3C; set { S.Page3C = value; Save(); } }
+        public int Page3D { get => S.Page3D; set { S.Page3D = value; Save(); } }
 
         public int Page4Layout { get => S.Page4Layout; set { S.Page4Layout = value; Save(); } }
         public int Page4A { get => S.Page4A; set { S.Page4A = value; Save(); } }

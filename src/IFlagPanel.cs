@@ -376,7 +376,7 @@ namespace ValmeNia.Plugin
         public int Rotation { get { return S.Rotation; } set { Set(() => S.Rotation = value, "Rotation"); } }
         public bool Mirror { get { return S.Mirror; } set { Set(() => S.Mirror = value, "Mirror"); } }
         public int MainMode { get { return S.MainMode; } set { Set(() => S.MainMode = value, "MainMode", "ShowGearSettings", "ShowRpmStart"); } }
-        public int GearColorMode { get { return S.GearColorMode; } set { Set(() => S.GearColorMode = value, "GearColorMode", "ShowGearColor", "ShowGradient", "ShowGradientSpeed"); } }
+        public int GearColorMode { get { return S.GearColorMode; } set { Set(() => S.GearColorMode = value, "GearColorMode", "ShowGearColor", "ShowGradient", "ShowGradientSpeed", "ShowRpmStart"); } }
         public string GearColor { get { return S.GearColor; } set { Set(() => S.GearColor = IFlagColor.Normalize(value, S.GearColor), "GearColor"); } }
         public string Grad1 { get { return S.Grad1; } set { Set(() => S.Grad1 = IFlagColor.Normalize(value, S.Grad1), "Grad1", "GradientBrush"); } }
         public string Grad2 { get { return S.Grad2; } set { Set(() => S.Grad2 = IFlagColor.Normalize(value, S.Grad2), "Grad2", "GradientBrush"); } }
