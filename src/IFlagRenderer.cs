@@ -169,7 +169,9 @@ namespace ValmeNia.Plugin
                 for (int i = 0; i < width; i++)
                 {
                     int x = x0 + i;
-                    if (x >= 0 && x < 8) DrawColumn(f, x, cols[i], y => recolour ? red : GearColour(s, x, y, rpm, ms, g1, g2, g3));
+                    // Across the glyph: 0 on its first column, 1 on its last.
+                    double across = width > 1 ? i / (width - 1.0) : 0;
+                    if (x >= 0 && x < 8) DrawColumn(f, x, cols[i], y => recolour ? red : GearColour(s, x, y, across, rpm, ms, g1, g2, g3));
                 }
             }
             // Mode 1: a bar on the bottom row; mode 2: whole columns. Both grow from the left with
@@ -184,14 +186,14 @@ namespace ValmeNia.Plugin
         }
 
         // Couleur d'une LED du rapport selon GearColorMode.
-        private static int GearColour(IFlagSettings s, int x, int y, double rpm, long ms, int g1, int g2, int g3)
+        private static int GearColour(IFlagSettings s, int x, int y, double across, double rpm, long ms, int g1, int g2, int g3)
         {
             switch (s.GearColorMode)
             {
                 case 0: return IFlagColor.Parse(s.GearColor);
                 case 1: return IFlagColor.Gradient(g1, g2, g3, rpm);
                 case 2: return IFlagColor.Gradient(g1, g2, g3, y / 6.0);
-                case 3: return IFlagColor.Gradient(g1, g2, g3, x / 7.0);
+                case 3: return IFlagColor.Gradient(g1, g2, g3, across);
                 case 4:
                     // Goes to Grad3 and back once per GradientSpeed, shifted along the columns.
                     double p = (x / 8.0 + ms / (double)s.GradientSpeed) % 1;

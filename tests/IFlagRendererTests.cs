@@ -43,7 +43,9 @@ namespace ValmeNia.Plugin.Tests
             s.GearColor = "#00FF00";
             var r = new IFlagRenderer();
             int[] low = Race(r, s, Running("3", 70), 0), high = Race(r, s, Running("3", 95), 0);
-            Assert.True(Lit(low, 0, 56) > 10);
+            // The "3" of the 5x7 font, upright and centred on columns 1 to 5.
+            Assert.Equal(new[] { ".#####..", "....#...", "...#....", "....#...", ".....#..", ".#...#..", "..###..." },
+                Enumerable.Range(0, 7).Select(y => new string(low.Skip(y * 8).Take(8).Select(c => c != 0 ? '#' : '.').ToArray())));
             Assert.All(low.Take(56).Where(c => c != 0), c => Assert.Equal(0x00FF00, c));
             Assert.InRange(Lit(low, 56), 1, Lit(high, 56) - 1);
         }
@@ -135,6 +137,8 @@ namespace ValmeNia.Plugin.Tests
             int[] expected = Idle(s, 900);
             s.IdleText = text;
             Assert.Equal(expected, Idle(s, 900));
+            s.IdleText = "W";
+            Assert.NotEqual(expected, Idle(s, 900));
         }
 
         [Theory]
@@ -142,6 +146,7 @@ namespace ValmeNia.Plugin.Tests
         [InlineData(1, 60, 0x00FF40)]   // RPM at RpmStart: Grad1
         [InlineData(1, 100, 0xFF0000)]  // RPM at the limiter: Grad3
         [InlineData(2, 80, 0x00FF40)]   // vertical: the top row is Grad1
+        [InlineData(3, 80, 0x00FF40)]   // horizontal: the glyph's first column is Grad1
         public void GearColourFollowsGearColorMode(int mode, double rpm, int topLeftOfN)
         {
             var s = Defaults();
