@@ -33,7 +33,7 @@ namespace ValmeNia.Plugin
                 Plugin.Dash68.UpdateScreens();
             };
             // The timer and flag preview run only while the page is loaded. Unloaded stops both.
-            Loaded += (a, b) => { Plugin.RefreshVocoreTabs(); racelogicTimer.Start(); UpdateIFlagPreview(); };
+            Loaded += (a, b) => { Plugin.RefreshVocoreTabs(); Plugin.IFlag.RefreshStatus(); racelogicTimer.Start(); UpdateIFlagPreview(); };
             Unloaded += (a, b) => { racelogicTimer.Stop(); Plugin.IFlag.Stop(); };
             MainTabs.SelectionChanged += (s, e) =>
             {
