@@ -45,6 +45,7 @@ namespace ValmeNia.Plugin
             { "IFInstallError", new[] { "Impossible d'installer le profil :", "Could not install the profile:", "No se pudo instalar el perfil:",
                 "Impossibile installare il profilo:", "Profil konnte nicht installiert werden:" } },
             { "IFExported", new[] { "Réglages iFlag exportés.", "iFlag settings exported.", "Ajustes iFlag exportados.", "Impostazioni iFlag esportate.", "iFlag-Einstellungen exportiert." } },
+            { "IFExportError", new[] { "Impossible d'enregistrer le fichier :", "Could not save the file:", "No se pudo guardar el archivo:", "Impossibile salvare il file:", "Datei konnte nicht gespeichert werden:" } },
             { "IFImported", new[] { "Réglages iFlag importés.", "iFlag settings imported.", "Ajustes iFlag importados.", "Impostazioni iFlag importate.", "iFlag-Einstellungen importiert." } },
             { "IFImportError", new[] { "Fichier illisible :", "Unreadable file:", "Archivo ilegible:", "File illeggibile:", "Datei nicht lesbar:" } },
             { "IFPreview", new[] { "Aperçu", "Preview", "Vista previa", "Anteprima", "Vorschau" } },

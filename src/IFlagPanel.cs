@@ -331,8 +331,15 @@ namespace ValmeNia.Plugin
         {
             SaveFileDialog dlg = new SaveFileDialog { Filter = "ValmeNia iFlag (*.agiflag)|*.agiflag", FileName = "ValmeNia iFlag.agiflag" };
             if (dlg.ShowDialog() != true) return;
-            File.WriteAllText(dlg.FileName, JsonConvert.SerializeObject(S, Formatting.Indented));
-            Message = Loc.Current.T("IFExported");
+            try
+            {
+                File.WriteAllText(dlg.FileName, JsonConvert.SerializeObject(S, Formatting.Indented));
+                Message = Loc.Current.T("IFExported");
+            }
+            catch (Exception e)
+            {
+                Message = Loc.Current.T("IFExportError") + " " + e.Message;
+            }
         }
 
         private void Import()
