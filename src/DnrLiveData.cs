@@ -193,8 +193,9 @@ namespace ValmeNia.Plugin
             if (nd.LapInvalidated) lapInvalid = true;
 
             // On the first synced frame the current state is only stored as the baseline. No lap
-            // is finished.
-            if (completedLaps < 0) { completedLaps = nd.CompletedLaps; lastLapTimeBefore = nd.LastLapTime; lapStartFuel = fuel; lapStartNrg = nrg; }
+            // is finished. Fuel and energy count from here only when the lap clock has not yet
+            // run; a lap joined under way has an unknown start (-1).
+            if (completedLaps < 0) { completedLaps = nd.CompletedLaps; lastLapTimeBefore = nd.LastLapTime; bool underway = nd.CurrentLapTime.TotalSeconds > 0; lapStartFuel = underway ? -1 : fuel; lapStartNrg = underway ? -1 : nrg; }
             else if (nd.CompletedLaps != completedLaps)
             {
                 // A jump of more than one lap, or a count going backwards, starts a fresh lap and

@@ -77,6 +77,8 @@ namespace ValmeNia.Plugin.Tests
         {
             using (var d = new LiveDriver())
             {
+                // Seen at the line, then not again before firstFrame: the lap's fuel start is known.
+                d.Drive(100, to: 0);
                 d.Lap(100, from: firstFrame);
                 Assert.Equal(reference, d.Live.LastAvailable);
                 Assert.True(d.Live.FuelAvg2 > 0);
