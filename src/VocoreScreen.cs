@@ -17,6 +17,7 @@ namespace ValmeNia.Plugin
     public class VocoreScreen : INotifyPropertyChanged
     {
         private readonly VocorePanel _panel;
+        private readonly Action _languageChanged;
         internal object Device;               // SimHub VocoresDevice
         internal object Settings;             // SimHub VocoreSettingsModel
         private bool brightnessRead;
@@ -70,11 +71,15 @@ namespace ValmeNia.Plugin
             _panel = panel;
             Id = id;
             ApplyCommand = new ValmeNiaPlugin.DelegateCommand(() => _panel.Apply(this));
-            Loc.LanguageChanged += () =>
+            _languageChanged = () =>
             {
                 OnPropertyChanged(nameof(Status));
             };
+            Loc.LanguageChanged += _languageChanged;
         }
+
+        /// <summary>Called when the screen leaves the list, so the language event lets it go.</summary>
+        internal void Detach() { Loc.LanguageChanged -= _languageChanged; }
 
         internal void Update(string name, object device, object settings)
         {
@@ -329,7 +334,7 @@ namespace ValmeNia.Plugin
                 // Copied to a list first because the collection is changed while iterating;
                 // screens no longer reported are dropped before new ones are added.
                 foreach (VocoreScreen gone in Screens.Where(s => !found.Any(f => f.Id == s.Id)).ToList())
-                    Screens.Remove(gone);
+                { Screens.Remove(gone); gone.Detach(); }
 
                 for (int i = 0; i < found.Count; i++)
                 {
@@ -437,7 +442,7 @@ namespace ValmeNia.Plugin
         }
 
         /// <summary>What a Dash 6+ screen's LEDs module got out of the profile, for the status line.</summary>
-        private string LedsMessage(object device)
+        private string LedsMessage(Guid id, object device)
         {
             // Empty for non-Dash 6+ screens, which also keeps the "applied all" message from
             // appearing for them.
@@ -445,8 +450,11 @@ namespace ValmeNia.Plugin
             try
             {
                 // Loads the profile again on every call; null means it loaded, a text means no
-                // module or failure.
-                return VocoreDevices.ApplyLedsProfile(device) ? null : " " + Loc.Current.T("D6LedsNoModule");
+                // module or failure. A load is recorded as AutoApplyLeds records it, so the next
+                // refresh doesn't load it again over the user's message.
+                if (!VocoreDevices.ApplyLedsProfile(device)) return " " + Loc.Current.T("D6LedsNoModule");
+                if (!_plugin.Settings.LedsProfileDevices.Contains(id.ToString())) { _plugin.Settings.LedsProfileDevices.Add(id.ToString()); _plugin.SaveSettings(); }
+                return null;
             }
             catch (Exception ex)
             {
@@ -464,7 +472,7 @@ namespace ValmeNia.Plugin
                 // pick and only an empty one is filled.
                 UseDefaultDashboard(screen.Settings, PreferredDashboard, Choice != null);
                 bool noScreen = string.IsNullOrEmpty(VocoreDevices.ConnectedId(screen.Settings));
-                string leds = LedsMessage(screen.Device);
+                string leds = LedsMessage(screen.Id, screen.Device);
                 // "Applied all" needs both a connected screen and a loaded LEDs profile (null);
                 // otherwise the kind's message plus any LEDs note.
                 Message = leds == null && !noScreen ? Loc.Current.T("D6AppliedAll")
@@ -507,7 +515,7 @@ namespace ValmeNia.Plugin
                 // Remembered so KindOf still knows the kind when the screen is briefly unread.
                 _plugin.RememberVocoreKind(added.Id, kind);
                 VocoreDevices.ApplySetup(added.Settings, kind);
-                string leds = kind == VocoreKind.Dash68 ? LedsMessage(added.Device) : "";
+                string leds = kind == VocoreKind.Dash68 ? LedsMessage(added.Id, added.Device) : "";
                 // Put it on the dashboard of the tab of its own kind, which may not be this one.
                 UseDefaultDashboard(added.Settings, _plugin.PanelFor(kind).PreferredDashboard, true);
                 if (string.IsNullOrEmpty(VocoreDevices.ConnectedId(added.Settings)))
