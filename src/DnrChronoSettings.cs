@@ -74,7 +74,7 @@ namespace ValmeNia.Plugin
         public string DriverNumber { get; set; } = "44";
         public bool ShowDriverName { get; set; } = true;
         public bool ShowDriverNumber { get; set; } = true;
-        public int DriverFlag { get; set; } = 87;
+        public int DriverFlag { get; set; } = DriverCountries.France;
         public bool ShowDriverFlag { get; set; } = true;
 
         public DnrIdleStyle Idle { get; set; } = new DnrIdleStyle();

@@ -63,9 +63,9 @@ namespace ValmeNia.Plugin
             // Both sides always hold exactly 15 toggles with indexes 0 to 14. AdzNames, AdzImages,
             // LeftActive and RightActive must each have at least 15 entries, or the toggles throw
             // when read.
-            LeftScreens = Enumerable.Range(0, 15)
+            LeftScreens = Enumerable.Range(0, DnrEnduranceSettings.AdzCount)
                 .Select(i => new ZoneToggle(this, true, i)).ToArray();
-            RightScreens = Enumerable.Range(0, 15)
+            RightScreens = Enumerable.Range(0, DnrEnduranceSettings.AdzCount)
                 .Select(i => new ZoneToggle(this, false, i)).ToArray();
             BuildNames();
             // The names are rebuilt before Refresh so that bindings re-read the new localized

@@ -111,7 +111,7 @@ namespace ValmeNia.Plugin
         public bool ShowDriverName { get; set; } = true;
         public bool ShowDriverNumber { get; set; } = true;
         /// <summary>Selected country code for the Idle-screen driver flag (numeric, default 87); see <see cref="DriverCountries"/>.</summary>
-        public int DriverFlag { get; set; } = 87;
+        public int DriverFlag { get; set; } = DriverCountries.France;
         public bool ShowDriverFlag { get; set; } = true;
 
         /// <summary>ADZ button names, in the stable id order (id i = the i-th name below).</summary>

@@ -65,19 +65,19 @@ namespace ValmeNia.Plugin
         public int StyleIndex
         {
             // Example: a stored -1 shows as combo entry 5, and a stored 3 shows as entry 3.
-            get { return S.Style == -1 ? 5 : S.Style; }
+            get { return S.Style == DnrIdleStyle.CustomImage ? 5 : S.Style; }
             set
             {
                 // A negative index is ignored, such as -1 when the combo has no selection, so it
                 // never overwrites the stored style.
                 if (value < 0) return;
-                S.Style = value == 5 ? -1 : value;
+                S.Style = value == 5 ? DnrIdleStyle.CustomImage : value;
                 Save();
             }
         }
 
         public string CustomBackgroundPath { get { return S.CustomBackgroundPath; } }
-        public bool HasCustomImage { get { return S.Style == -1; } }
+        public bool HasCustomImage { get { return S.Style == DnrIdleStyle.CustomImage; } }
 
         public int Gradient { get { return S.Gradient; } set { S.Gradient = value; Save(); } }
 
@@ -109,7 +109,7 @@ namespace ValmeNia.Plugin
             get
             {
                 if (S.Style == 0) return Brushes.Black;
-                if (S.Style == -1)
+                if (S.Style == DnrIdleStyle.CustomImage)
                 {
                     // the preview reads the file from disk, or shows black when there is none
                     var source = LoadImage(S.CustomBackgroundPath);

@@ -281,7 +281,7 @@ namespace ValmeNia.Plugin
 
         public static bool DashboardExists(string dashboard)
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DashTemplates", dashboard);
+            string dir = Path.Combine(BundledDashboards.DashTemplatesFolder, dashboard);
             // At least one .djson must sit directly in the folder, since subfolders are not
             // searched.
             return Directory.Exists(dir) && Directory.EnumerateFiles(dir, "*.djson").Any();
@@ -294,7 +294,7 @@ namespace ValmeNia.Plugin
             // null.
             try
             {
-                string meta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DashTemplates", dashboard, dashboard + ".djson.metadata");
+                string meta = Path.Combine(BundledDashboards.DashTemplatesFolder, dashboard, dashboard + ".djson.metadata");
                 if (!File.Exists(meta)) return null;
                 string text = File.ReadAllText(meta);
                 // The first "Width" and "Height" keys anywhere in the text are used, at any depth.
@@ -313,7 +313,7 @@ namespace ValmeNia.Plugin
 
         public static List<string> InstalledDashboards()
         {
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DashTemplates");
+            string root = BundledDashboards.DashTemplatesFolder;
             if (!Directory.Exists(root)) return new List<string>();
             // Folders without a top-level .djson are left out. Names are sorted ignoring case.
             return Directory.GetDirectories(root).Where(d => Directory.EnumerateFiles(d, "*.djson").Any())

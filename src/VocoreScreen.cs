@@ -494,8 +494,8 @@ namespace ValmeNia.Plugin
                 Message = Loc.Current.T(Prefix + "Adding");
                 // The id passed depends only on whether this is the Dash 6+ tab.
                 var added = await VocoreDevices.Add(source, Kind == VocoreKind.Dash68
-                    ? "E2872256-B661-4D52-8A40-ABDD337F69D0"
-                    : "E5D2A652-A53F-414C-88FE-BB92B59F3666");
+                    ? VocoreDevices.VocoreI2CTypeId
+                    : VocoreDevices.GenericVocoreTypeId);
                 // No settings means nothing was added.
                 if (added.Settings == null)
                 {
