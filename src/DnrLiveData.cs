@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using GameReaderCommon;
 using SimHub.Plugins;
 
@@ -20,8 +21,7 @@ namespace ValmeNia.Plugin
         /// </summary>
         private const double MinCoverage   = 0.90;  // min recorded share to save a lap
         /// <summary>
-        /// Window sizes are counted in Update calls. FuelAvg10 and NrgAvg10 also use this value, so
-        /// changing it changes their window.
+        /// Window sizes are counted in Update calls.
         /// </summary>
         private const int DeltaTSmoothing   = 10;
         private const int DeltaVSmoothing   = 20;
@@ -471,11 +471,11 @@ namespace ValmeNia.Plugin
             // FuelAvg5 is 0.
             FuelAvg2 = Average(fuelPerLap, 2, 1);
             FuelAvg5 = Average(fuelPerLap, 5, 5);
-            FuelAvg10 = Average(fuelPerLap, DeltaTSmoothing, DeltaTSmoothing);
+            FuelAvg10 = Average(fuelPerLap, 10, 10);
             FuelAvg15 = Average(fuelPerLap, 15, 15);
             NrgAvg2 = Average(nrgPerLap, 2, 1);
             NrgAvg5 = Average(nrgPerLap, 5, 5);
-            NrgAvg10 = Average(nrgPerLap, DeltaTSmoothing, DeltaTSmoothing);
+            NrgAvg10 = Average(nrgPerLap, 10, 10);
             NrgAvg15 = Average(nrgPerLap, 15, 15);
             // The longest window that has a value is preferred.
             double fuelRate = FirstPositive(FuelAvg15, FuelAvg10, FuelAvg5, FuelAvg2);
@@ -529,7 +529,7 @@ namespace ValmeNia.Plugin
         {
             if (values.Count < minCount || values.Count == 0) return 0;
             // This averages the last n entries, or all of them when there are fewer.
-            return System.Linq.Enumerable.Average(System.Linq.Enumerable.Skip(values, Math.Max(0, values.Count - n)));
+            return values.Skip(Math.Max(0, values.Count - n)).Average();
         }
 
         private static double FirstPositive(params double[] values)

@@ -10,8 +10,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using WoteverCommon;
-using ValmeNia.Plugin;
 
 namespace ValmeNia.Plugin
 {
