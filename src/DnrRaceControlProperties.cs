@@ -23,77 +23,77 @@ namespace ValmeNia.Plugin
             var owner = typeof(ValmeNiaPlugin);
             // The theme is published under both RoadTheme and RCTheme, and both read the same
             // setting.
-            Att<int>("RoadTheme", () => settings().Theme);
-            Att<int>("RCTheme", () => settings().Theme);
-            Att<bool>("RCDarkMode", () => settings().DarkMode);
-            Att<int>("RCBrandLogoStyle", () => settings().BrandLogoStyle);
-            Att<int>("RCCornerRadius", () => settings().CornerRadius);
-            Att<bool>("RCShowMap", () => settings().ShowMap);
-            Att<int>("RCTimeFormat", () => settings().TimeFormat);
-            Att<int>("RCGapDigits", () => settings().GapDigits);
-            Att<bool>("RCGapShowSign", () => settings().GapShowSign);
-            Att<int>("RCDeltaPreferredReference", () => settings().DeltaReference);
-            Att<int>("RCDeltaVPreferredReference", () => settings().DeltaVReference);
-            Att<int>("RCDeltaDigits", () => settings().DeltaDigits);
-            Att<int>("RCNameFormat", () => settings().NameFormat);
-            Att<bool>("RCUseTeamName", () => settings().UseTeamName);
-            Att<int>("RCDefaultPage", () => settings().DefaultPage);
-            Att<int>("RCPage1LayoutType", () => settings().Page1LayoutType);
-            Att<int>("RCPage1Layout", () => settings().Page1Layout);
-            Att<int>("RCPage1HeaderLayout", () => settings().Page1HeaderLayout);
-            Att<int>("RCPage1A", () => settings().Page1A);
-            Att<int>("RCPage1B", () => settings().Page1B);
-            Att<int>("RCPage1C", () => settings().Page1C);
-            Att<int>("RCPage1D", () => settings().Page1D);
-            Att<int>("RCPage2LayoutType", () => settings().Page2LayoutType);
-            Att<int>("RCPage2Layout", () => settings().Page2Layout);
-            Att<int>("RCPage2A", () => settings().Page2A);
-            Att<int>("RCPage2B", () => settings().Page2B);
-            Att<int>("RCPage2C", () => settings().Page2C);
-            Att<int>("RCPage2D", () => settings().Page2D);
-            Att<int>("RCPage3Layout", () => settings().Page3Layout);
-            Att<int>("RCPage3A", () => settings().Page3A);
-            Att<int>("RCPage3B", () => settings().Page3B);
-            Att<int>("RCPage3C", () => settings().Page3C);
-            Att<int>("RCPage3D", () => settings().Page3D);
-            Att<int>("RCPage4Layout", () => settings().Page4Layout);
-            Att<int>("RCPage4A", () => settings().Page4A);
-            Att<int>("RCPage4B", () => settings().Page4B);
-            Att<int>("RCPage4C", () => settings().Page4C);
+            AttachDash<int>("RoadTheme", () => settings().Theme);
+            AttachDash<int>("RCTheme", () => settings().Theme);
+            AttachDash<bool>("RCDarkMode", () => settings().DarkMode);
+            AttachDash<int>("RCBrandLogoStyle", () => settings().BrandLogoStyle);
+            AttachDash<int>("RCCornerRadius", () => settings().CornerRadius);
+            AttachDash<bool>("RCShowMap", () => settings().ShowMap);
+            AttachDash<int>("RCTimeFormat", () => settings().TimeFormat);
+            AttachDash<int>("RCGapDigits", () => settings().GapDigits);
+            AttachDash<bool>("RCGapShowSign", () => settings().GapShowSign);
+            AttachDash<int>("RCDeltaPreferredReference", () => settings().DeltaReference);
+            AttachDash<int>("RCDeltaVPreferredReference", () => settings().DeltaVReference);
+            AttachDash<int>("RCDeltaDigits", () => settings().DeltaDigits);
+            AttachDash<int>("RCNameFormat", () => settings().NameFormat);
+            AttachDash<bool>("RCUseTeamName", () => settings().UseTeamName);
+            AttachDash<int>("RCDefaultPage", () => settings().DefaultPage);
+            AttachDash<int>("RCPage1LayoutType", () => settings().Page1LayoutType);
+            AttachDash<int>("RCPage1Layout", () => settings().Page1Layout);
+            AttachDash<int>("RCPage1HeaderLayout", () => settings().Page1HeaderLayout);
+            AttachDash<int>("RCPage1A", () => settings().Page1A);
+            AttachDash<int>("RCPage1B", () => settings().Page1B);
+            AttachDash<int>("RCPage1C", () => settings().Page1C);
+            AttachDash<int>("RCPage1D", () => settings().Page1D);
+            AttachDash<int>("RCPage2LayoutType", () => settings().Page2LayoutType);
+            AttachDash<int>("RCPage2Layout", () => settings().Page2Layout);
+            AttachDash<int>("RCPage2A", () => settings().Page2A);
+            AttachDash<int>("RCPage2B", () => settings().Page2B);
+            AttachDash<int>("RCPage2C", () => settings().Page2C);
+            AttachDash<int>("RCPage2D", () => settings().Page2D);
+            AttachDash<int>("RCPage3Layout", () => settings().Page3Layout);
+            AttachDash<int>("RCPage3A", () => settings().Page3A);
+            AttachDash<int>("RCPage3B", () => settings().Page3B);
+            AttachDash<int>("RCPage3C", () => settings().Page3C);
+            AttachDash<int>("RCPage3D", () => settings().Page3D);
+            AttachDash<int>("RCPage4Layout", () => settings().Page4Layout);
+            AttachDash<int>("RCPage4A", () => settings().Page4A);
+            AttachDash<int>("RCPage4B", () => settings().Page4B);
+            AttachDash<int>("RCPage4C", () => settings().Page4C);
             // Always false here, whatever the settings hold.
-            Att<bool>("RCUltrawide", () => false);
-            Att<int>("RCOpponentsByClass", () => settings().OpponentsByClass);
-            Att<int>("RCRelativeByClass", () => settings().RelativeByClass);
-            Att<int>("RCLeaderboardByClass", () => settings().LeaderboardByClass);
-            Att<bool>("RCShowOtherClasses", () => settings().ShowOtherClasses);
-            Att<bool>("RCLeaderboardTeamDriver", () => settings().LeaderboardTeamDriver);
-            Att<int>("RCTyreMainData", () => settings().TyreMainData);
-            Att<int>("RCTyreSecondaryData", () => settings().TyreSecondaryData);
-            Att<bool>("RCShowBrakeTemperatures", () => settings().ShowBrakeTemperatures);
-            Att<bool>("RCShowClutch", () => settings().ShowClutch);
-            Att<string>("RCWebViewUrl", () => settings().WebViewUrl);
-            Att<int>("RCIdleScreen", () => settings().IdleScreen);
-            Att<int>("RCIdleCarType", () => settings().IdleCarType);
-            Att<bool>("RCAnimated", () => settings().Animated);
-            Att<string>("RCCustomImagePath", () => settings().CustomImagePath);
-            Att<int>("RCCustomImageSize", () => settings().CustomImageSize);
-            Att<string>("RCCustomBackgroundPath", () => settings().Idle.CustomBackgroundPath);
-            Att<string>("RCDriverName", () => settings().DriverName);
-            Att<string>("RCDriverNumber", () => settings().DriverNumber);
-            Att<bool>("RCShowDriverName", () => settings().ShowDriverName);
-            Att<bool>("RCShowDriverNumber", () => settings().ShowDriverNumber);
-            Att<int>("RCDriverFlag", () => settings().DriverFlag);
-            Att<bool>("RCShowDriverFlag", () => settings().ShowDriverFlag);
-            Att<int>("RCStyleType", () => settings().Idle.Style);
-            Att<int>("RCGradientType", () => settings().Idle.Gradient);
-            Att<int>("RCBgColoursCount", () => settings().Idle.ColourCount);
-            Att<string>("RCBgColour1", () => settings().Idle.Colour1);
-            Att<string>("RCBgColour2", () => settings().Idle.Colour2);
-            Att<string>("RCBgColour3", () => settings().Idle.Colour3);
+            AttachDash<bool>("RCUltrawide", () => false);
+            AttachDash<int>("RCOpponentsByClass", () => settings().OpponentsByClass);
+            AttachDash<int>("RCRelativeByClass", () => settings().RelativeByClass);
+            AttachDash<int>("RCLeaderboardByClass", () => settings().LeaderboardByClass);
+            AttachDash<bool>("RCShowOtherClasses", () => settings().ShowOtherClasses);
+            AttachDash<bool>("RCLeaderboardTeamDriver", () => settings().LeaderboardTeamDriver);
+            AttachDash<int>("RCTyreMainData", () => settings().TyreMainData);
+            AttachDash<int>("RCTyreSecondaryData", () => settings().TyreSecondaryData);
+            AttachDash<bool>("RCShowBrakeTemperatures", () => settings().ShowBrakeTemperatures);
+            AttachDash<bool>("RCShowClutch", () => settings().ShowClutch);
+            AttachDash<string>("RCWebViewUrl", () => settings().WebViewUrl);
+            AttachDash<int>("RCIdleScreen", () => settings().IdleScreen);
+            AttachDash<int>("RCIdleCarType", () => settings().IdleCarType);
+            AttachDash<bool>("RCAnimated", () => settings().Animated);
+            AttachDash<string>("RCCustomImagePath", () => settings().CustomImagePath);
+            AttachDash<int>("RCCustomImageSize", () => settings().CustomImageSize);
+            AttachDash<string>("RCCustomBackgroundPath", () => settings().Idle.CustomBackgroundPath);
+            AttachDash<string>("RCDriverName", () => settings().DriverName);
+            AttachDash<string>("RCDriverNumber", () => settings().DriverNumber);
+            AttachDash<bool>("RCShowDriverName", () => settings().ShowDriverName);
+            AttachDash<bool>("RCShowDriverNumber", () => settings().ShowDriverNumber);
+            AttachDash<int>("RCDriverFlag", () => settings().DriverFlag);
+            AttachDash<bool>("RCShowDriverFlag", () => settings().ShowDriverFlag);
+            AttachDash<int>("RCStyleType", () => settings().Idle.Style);
+            AttachDash<int>("RCGradientType", () => settings().Idle.Gradient);
+            AttachDash<int>("RCBgColoursCount", () => settings().Idle.ColourCount);
+            AttachDash<string>("RCBgColour1", () => settings().Idle.Colour1);
+            AttachDash<string>("RCBgColour2", () => settings().Idle.Colour2);
+            AttachDash<string>("RCBgColour3", () => settings().Idle.Colour3);
             // Name and number colours go out through DnrIdleStyle.Argb rather than in their stored
             // form.
-            Att<string>("RCDriverNameColour", () => DnrIdleStyle.Argb(settings().Idle.NameColour));
-            Att<string>("RCDriverNumberColour", () => DnrIdleStyle.Argb(settings().Idle.NumberColour));
+            AttachDash<string>("RCDriverNameColour", () => DnrIdleStyle.Argb(settings().Idle.NameColour));
+            AttachDash<string>("RCDriverNumberColour", () => DnrIdleStyle.Argb(settings().Idle.NumberColour));
 
             // Each column gets four properties: its left position and its visibility, in both the
             // standard and the extended width. Visible is just Left >= 0, the -1 marker from
@@ -103,17 +103,17 @@ namespace ValmeNia.Plugin
                 var key = c.Key;
                 // Layout runs on every read. The per-width cache keeps this cheap as long as
                 // settings().Columns stays the same array instance.
-                Att<int>("RCColumns." + key + ".Left", () =>
+                AttachDash<int>("RCColumns." + key + ".Left", () =>
                     DnrRaceControlColumns.Layout(DnrRaceControlColumns.StandardWidth, settings().Columns)[key]);
-                Att<bool>("RCColumns." + key + ".Visible", () =>
+                AttachDash<bool>("RCColumns." + key + ".Visible", () =>
                     DnrRaceControlColumns.Layout(DnrRaceControlColumns.StandardWidth, settings().Columns)[key] >= 0);
-                Att<int>("RCColumnsExtended." + key + ".Left", () =>
+                AttachDash<int>("RCColumnsExtended." + key + ".Left", () =>
                     DnrRaceControlColumns.Layout(DnrRaceControlColumns.ExtendedWidth, settings().Columns)[key]);
-                Att<bool>("RCColumnsExtended." + key + ".Visible", () =>
+                AttachDash<bool>("RCColumnsExtended." + key + ".Visible", () =>
                     DnrRaceControlColumns.Layout(DnrRaceControlColumns.ExtendedWidth, settings().Columns)[key] >= 0);
             }
 
-            void Att<T>(string name, Func<T> value) =>
+            void AttachDash<T>(string name, Func<T> value) =>
                 pluginManager.AttachDelegate(Prefix + "Dash." + name, owner, value);
         }
     }

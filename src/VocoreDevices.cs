@@ -404,10 +404,10 @@ namespace ValmeNia.Plugin
             DeviceInstance root = await Plugin().ShowAddDevice(source, deviceTypeId, false, true);
             // A cancelled dialog gives Guid.Empty and two nulls.
             if (root == null) return (Guid.Empty, null, null);
-            object settings = FindDisplay(root, out BitmapDisplaySettings s);
+            object device = FindDisplay(root, out BitmapDisplaySettings settings);
             // The id is always the root's. Device and settings come back null when the tree holds
             // no bitmap display.
-            return (root.RootInstance.InstanceId, settings, s);
+            return (root.RootInstance.InstanceId, device, settings);
         }
     }
 }

@@ -18,8 +18,8 @@ namespace ValmeNia.Plugin
     {
         private readonly VocorePanel _panel;
         private readonly Action _languageChanged;
-        internal object Device;               // SimHub VocoresDevice
-        internal object Settings;             // SimHub VocoreSettingsModel
+        internal object Device;               // SimHub DeviceInstance
+        internal object Settings;             // SimHub BitmapDisplaySettings
         private bool brightnessRead;
         private int screenBrightness = 100;
         private int? ledsBrightness;          // LEDs module brightness, read on the first update
