@@ -16,7 +16,7 @@ namespace ValmeNia.Plugin
         /// DispatcherTimer ticks on the UI thread, so the screen updates run there every two
         /// seconds.
         /// </summary>
-        private readonly DispatcherTimer racelogicTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
+        private readonly DispatcherTimer screensTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
 
         public SettingsControl(ValmeNiaPlugin plugin)
         {
@@ -26,15 +26,15 @@ namespace ValmeNia.Plugin
             // With no settings yet, the dark palette is used.
             ThemePalette.Apply(Resources, plugin.Settings?.LightTheme ?? false);
             // Les écrans externes sont rafraîchis tant que la page est affichée.
-            racelogicTimer.Tick += (a, b) =>
+            screensTimer.Tick += (a, b) =>
             {
                 Plugin.Racelogic.UpdateScreens();
                 Plugin.Dash8.UpdateScreens();
                 Plugin.Dash68.UpdateScreens();
             };
             // The timer and flag preview run only while the page is loaded. Unloaded stops both.
-            Loaded += (a, b) => { Plugin.RefreshVocoreTabs(); Plugin.IFlag.RefreshStatus(); racelogicTimer.Start(); UpdateIFlagPreview(); };
-            Unloaded += (a, b) => { racelogicTimer.Stop(); Plugin.IFlag.Stop(); };
+            Loaded += (a, b) => { Plugin.RefreshVocoreTabs(); Plugin.IFlag.RefreshStatus(); screensTimer.Start(); UpdateIFlagPreview(); };
+            Unloaded += (a, b) => { screensTimer.Stop(); Plugin.IFlag.Stop(); };
             MainTabs.SelectionChanged += (s, e) =>
             {
                 // SelectionChanged bubbles up from nested selectors, so only a change in MainTabs
